@@ -150,6 +150,7 @@ namespace torretro.screenpen.ui {
         /// - 43 + 3 = 1040.
         /// </summary>
         private void ControlPanel_Load(object sender, EventArgs e) {
+            ApplySettings();
             TopMost = true;
             Size = this.BackgroundImage.Size;
             this.Top = (workingArea.Height - this.BackgroundImage.Height)+3;
@@ -159,7 +160,6 @@ namespace torretro.screenpen.ui {
             drwngPad.AddOwnedForm(this);
             drwngPad.TopMost = true;
             drwngPad.CtrlPanel = this;
-            ApplySettings();
             drwngPad.Show();
             //for selecting red color pen
             lblColor_Click(lblRed, e);

@@ -290,6 +290,63 @@ int nWidth,
 int nHeight,
 Int32 dwRop
 );
+            /// <summary>
+        /// Stops the window from painting until it is called again with IntPtr.Zero. Only one window
+        /// can be locked at a time.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+
+        [DllImport("gdi32.dll")]
+        public static extern IntPtr CreateCompatibleDC(IntPtr hDC);
+
+        [DllImport("gdi32.dll")]
+        public static extern bool DeleteDC(IntPtr hdc);
+
+        /// <summary>
+        /// Shows the bitmap selected into hdcSrc as the layered window, at pptDst with the size psize.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern bool UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref WPoint pptDst, ref WSize psize, IntPtr hdcSrc, ref WPoint pptSrc, int crKey, ref BLENDFUNCTION pblend, int dwFlags);
+
+        public const byte AC_SRC_OVER = 0x00;
+        public const byte AC_SRC_ALPHA = 0x01;
+        public const int ULW_ALPHA = 0x02;
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct WSize
+        {
+            public int cx;
+            public int cy;
+
+            public WSize(int cx, int cy)
+            {
+                this.cx = cx;
+                this.cy = cy;
+            }
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct WPoint
+        {
+            public int x;
+            public int y;
+
+            public WPoint(int x, int y)
+            {
+                this.x = x;
+                this.y = y;
+            }
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct BLENDFUNCTION
+        {
+            public byte BlendOp;
+            public byte BlendFlags;
+            public byte SourceConstantAlpha;
+            public byte AlphaFormat;
+        }
     }
 
 }
