@@ -10,9 +10,11 @@
  * - BitBlt copies the screen into a memory graphics; UpdateLayeredWindow shows a bitmap in a window
  *   of its own inside the form; RedrawWindow makes the windows in a rectangle repaint.
  * - Low-level hooks: the X RECORD extension captures every pointer and key event of the display on a
- *   thread of its own; HookPump (Win32Stub.dll, loaded into the program through Mono's embedding API
- *   when the first hook is set) runs a WinForms Timer on the thread that set the hook, which calls
- *   DeliverHookEvents to hand them to the hook procs as Windows messages and structs.
+ *   thread of its own; HookPump (Win32Stub.dll, loaded into the program through Mono's embedding API)
+ *   calls DeliverHookEvents on the thread that set the hook, from a WinForms Timer and before each
+ *   input message, to hand them to the hook procs as Windows messages and structs.
+ * The requests go through Mono's own X connection, which HookPump finds, so that they reach the
+ * server in the order in which the program makes them.
  */
 #define _GNU_SOURCE
 #include <X11/Xlib.h>
@@ -68,7 +70,7 @@ typedef struct { int left, top, right, bottom; } RECT;
 typedef struct { int x, y; unsigned mouseData, flags, time; uintptr_t extra; } MSLLHOOKSTRUCT;
 typedef struct { unsigned vkCode, scanCode, flags, time; uintptr_t extra; } KBDLLHOOKSTRUCT;
 
-enum { OBJ_PEN = 1, OBJ_BITMAP = 7, OBJ_DC = 3 };
+enum { OBJ_PEN = 1, OBJ_BITMAP = 7 };
 typedef struct GdiObject { int type; struct GdiObject *next; int width; unsigned color; } GdiObject;
 /* A DC: the screen DC and memory DCs are made here; a graphics that Mono made over one is
  * found here the first time a GDI call names it. */

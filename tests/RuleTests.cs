@@ -92,7 +92,7 @@ namespace ScreenPen.Tests
             {
                 t.Click("lblHorizontal");
                 t.Stroke(new Point(100, 100), new Point(300, 140));
-                Assert.True(Toolbar.Shows(Red, new Point(t.Ink(new Point(250, 100)).X, t.Ink(new Point(250, 100)).Y)));
+                Assert.True(Toolbar.Shows(Red, t.Ink(new Point(250, 100))));
                 Assert.False(Toolbar.Shows(Red, t.Ink(new Point(250, 140))));
                 t.Stroke(new Point(100, 180), new Point(300, 180));
                 Assert.True(Toolbar.Shows(Red, t.Ink(new Point(250, 180))));
