@@ -14,7 +14,7 @@ namespace Win32Stub
         private static Timer timer;
 
         [DllImport("win32stub")]
-        private static extern void DeliverHookEvents();
+        private static extern void DeliverHookEvents(bool inputFirst);
 
         /// <summary>
         /// Mono's own connection to the X display, so that the stand-in's requests and Mono's reach
@@ -33,19 +33,20 @@ namespace Win32Stub
         {
             timer = new Timer();
             timer.Interval = 10;
-            timer.Tick += delegate { DeliverHookEvents(); };
+            timer.Tick += delegate { DeliverHookEvents(false); };
             timer.Start();
             Application.AddMessageFilter(new HookPump());
         }
 
         /// <summary>
-        /// As on Windows, the hooks see an input event before the window that it goes to.
+        /// As on Windows, the hooks see an input event before the window that it goes to: the
+        /// stand-in waits for the recorded copy of the event before the message goes on.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
             if (m.Msg >= 0x100 && m.Msg <= 0x20E)
             {
-                DeliverHookEvents();
+                DeliverHookEvents(true);
             }
             return false;
         }

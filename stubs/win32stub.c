@@ -10,9 +10,10 @@
  * - BitBlt copies the screen into a memory graphics; UpdateLayeredWindow shows a bitmap in a window
  *   of its own inside the form; RedrawWindow makes the windows in a rectangle repaint.
  * - Low-level hooks: the X RECORD extension captures every pointer and key event of the display on a
- *   thread of its own; HookPump (Win32Stub.dll, loaded into the program through Mono's embedding API)
- *   calls DeliverHookEvents on the thread that set the hook, from a WinForms Timer and before each
- *   input message, to hand them to the hook procs as Windows messages and structs.
+ *   connection of its own; HookPump (Win32Stub.dll, loaded into the program through Mono's embedding
+ *   API) calls DeliverHookEvents on the thread that set the hook, from a WinForms Timer and before
+ *   each input message, to read them there and hand them to the hook procs as Windows messages and
+ *   structs, before the message reaches its window.
  * The requests go through Mono's own X connection, which HookPump finds, so that they reach the
  * server in the order in which the program makes them.
  */
@@ -26,7 +27,6 @@
 #include <X11/extensions/shape.h>
 #include <dlfcn.h>
 #include <libgen.h>
-#include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -470,8 +470,7 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, POINT *dst, SIZE *size, void *
     int (*old)(Display *, XErrorEvent *) = beginTrap();
     Window layer = layerOf((Window)hwnd, size->cx, size->cy);
     /* The window manager is to show the window where the program puts it, at the bitmap's size (so
-     * below Mono's minimum size too), and in the normal state when it is shown again: Mono leaves
-     * the state that the form was created in (minimized) in the window's hints. */
+     * below Mono's minimum size too). */
     Window top = topLevel((Window)hwnd);
     XSizeHints hints;
     long supplied;
@@ -479,13 +478,6 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, POINT *dst, SIZE *size, void *
         hints.flags = 0;
     hints.flags = (hints.flags | USPosition | USSize) & ~PMinSize;
     XSetWMNormalHints(dpy, top, &hints);
-    XWMHints *wmHints = XGetWMHints(dpy, top);
-    if (wmHints)
-    {
-        wmHints->initial_state = NormalState;
-        XSetWMHints(dpy, top, wmHints);
-        XFree(wmHints);
-    }
     XMoveResizeWindow(dpy, top, dst->x, dst->y, size->cx, size->cy);
     Pixmap pixmap = XCreatePixmap(dpy, layer, size->cx, size->cy, 24);
     GC gc = XCreateGC(dpy, pixmap, 0, NULL);
@@ -531,43 +523,44 @@ int RedrawWindow(void *hwnd, RECT *rect, void *region, unsigned flags)
 typedef struct { int type, detail, x, y; unsigned state, time; } InputEvent;
 static InputEvent queue[4096];
 static int head, tail;
-static pthread_mutex_t queueLock = PTHREAD_MUTEX_INITIALIZER;
+static Display *control, *data;
 static HOOKPROC keyboardProc, mouseProc;
 static unsigned char keyState[256];
 
+/* Called inside XRecordProcessReplies: only queues the event, as a hook proc may run a message loop. */
 static void recordEvent(XPointer unused, XRecordInterceptData *d)
 {
-    if (d->category == XRecordFromServer)
+    if (d->category == XRecordFromServer && (tail + 1) % 4096 != head)
     {
         unsigned char *e = d->data;
-        pthread_mutex_lock(&queueLock);
-        if ((tail + 1) % 4096 != head)
-        {
-            InputEvent *q = &queue[tail];
-            q->type = e[0] & 0x7F;
-            q->detail = e[1];
-            q->time = *(uint32_t *)(e + 4);
-            q->x = *(int16_t *)(e + 20);
-            q->y = *(int16_t *)(e + 22);
-            q->state = *(uint16_t *)(e + 28);
-            tail = (tail + 1) % 4096;
-        }
-        pthread_mutex_unlock(&queueLock);
+        InputEvent *q = &queue[tail];
+        q->type = e[0] & 0x7F;
+        q->detail = e[1];
+        q->time = *(uint32_t *)(e + 4);
+        q->x = *(int16_t *)(e + 20);
+        q->y = *(int16_t *)(e + 22);
+        q->state = *(uint16_t *)(e + 28);
+        tail = (tail + 1) % 4096;
     }
     XRecordFreeData(d);
 }
 
-static void *recordInput(void *unused)
+/* Records every pointer and key event of the display on a connection of its own, whose data the
+ * thread that sets the hooks reads (DeliverHookEvents). */
+static int recordInput(void)
 {
-    Display *control = XOpenDisplay(NULL), *data = XOpenDisplay(NULL);
+    control = XOpenDisplay(NULL);
+    data = XOpenDisplay(NULL);
+    if (!control || !data)
+        return 0;
     XRecordClientSpec clients = XRecordAllClients;
     XRecordRange *range = XRecordAllocRange();
     range->device_events.first = KeyPress;
     range->device_events.last = MotionNotify;
     XRecordContext context = XRecordCreateContext(control, 0, &clients, 1, &range, 1);
+    XFree(range);
     XSync(control, False);
-    XRecordEnableContext(data, context, recordEvent, NULL);
-    return NULL;
+    return XRecordEnableContextAsync(data, context, recordEvent, NULL);
 }
 
 /* Calls a static method of HookPump, in Win32Stub.dll beside this library, on this thread. */
@@ -608,8 +601,7 @@ void *SetWindowsHookEx(int id, HOOKPROC proc, void *module, unsigned thread)
     hook->proc = *hook->slot = proc;
     if (!started)
     {
-        pthread_t t;
-        started = pthread_create(&t, NULL, recordInput, NULL) == 0;
+        started = recordInput();
         callPump("Start");
     }
     return hook;
@@ -666,21 +658,23 @@ static void setKeyState(unsigned vk, int down)
         keyState[generic] = (keyState[0xA0 + 2 * (generic - 0x10)] | keyState[0xA1 + 2 * (generic - 0x10)]) & 0x80;
 }
 
-/* Called by HookPump on the thread that set the hooks: hands every captured event to the procs. */
-void DeliverHookEvents(void)
+/* Called by HookPump on the thread that set the hooks: hands every recorded event to the procs.
+ * With inputFirst, an input message of the program's windows is waiting: the server sends the
+ * recorded copy of an event no later than the event itself, so once a round trip on the control
+ * connection is done, the copy is there to read, and the procs see it before the window, as on
+ * Windows. */
+void DeliverHookEvents(int inputFirst)
 {
     static const int downs[] = { 0, 0x201, 0x207, 0x204 }, ups[] = { 0, 0x202, 0x208, 0x205 };
-    for (;;)
+    if (!data)
+        return;
+    if (inputFirst)
+        XSync(control, False);
+    XRecordProcessReplies(data);
+    while (head != tail)
     {
-        pthread_mutex_lock(&queueLock);
-        if (head == tail)
-        {
-            pthread_mutex_unlock(&queueLock);
-            return;
-        }
         InputEvent e = queue[head];
         head = (head + 1) % 4096;
-        pthread_mutex_unlock(&queueLock);
 
         if (e.type == KeyPress || e.type == KeyRelease)
         {

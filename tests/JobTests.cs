@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DravoRa;
 using torretro.screenpen.application;
@@ -238,11 +239,16 @@ namespace ScreenPen.Tests
                 t.Keys(Keys.M);
                 Magnifier magnifier = Toolbar.Open<Magnifier>();
                 Assert.True(t.Panel.IsMagnifierOn);
+                // As on Windows, the press that the hook saw reaches the magnifier, which has the focus.
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(magnifier, new object[] { new KeyEventArgs(Keys.M) });
                 Toolbar.Pump(200);
+                Assert.False(magnifier.IsDisposed);
                 Assert.NotNull(Toolbar.Field<PictureBox>(magnifier, "pictureBox1").Image);
                 t.Click("lblMag");
                 Assert.False(t.Panel.IsMagnifierOn);
                 Assert.True(magnifier.IsDisposed);
+                t.Keys(Keys.G);
+                Assert.Equal(Color.FromArgb(0, 255, 0), t.Pad.Pen.Color);
             });
         }
 

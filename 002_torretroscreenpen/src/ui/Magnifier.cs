@@ -7,7 +7,7 @@ namespace torretro.screenpen.ui
 {
     /// <summary>
     /// Shows the screen around the pointer twice as large, beside the pointer, and keeps following
-    /// it while open. M closes it while it has the focus.
+    /// it while open. The toolbar closes it (ControlPanel.CallCloseMagnifier).
     /// </summary>
     public partial class Magnifier : Form
     {
@@ -16,14 +16,6 @@ namespace torretro.screenpen.ui
         public Magnifier()
         {
             InitializeComponent();
-        }
-
-        private void Magnifier_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.M)
-            {
-                Close();
-            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)
