@@ -497,6 +497,12 @@ int LockWindowUpdate(void *hwnd)
     return 1;
 }
 
+/* An icon handle from Bitmap.GetHicon is a bitmap that libgdiplus made. */
+int DestroyIcon(void *icon)
+{
+    return GdipDisposeImage(icon) == 0;
+}
+
 /* Makes the windows in the rectangle repaint, by showing a window with no background over it and
  * taking it away again. */
 int RedrawWindow(void *hwnd, RECT *rect, void *region, unsigned flags)

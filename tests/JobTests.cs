@@ -249,6 +249,12 @@ namespace ScreenPen.Tests
                 Assert.True(magnifier.IsDisposed);
                 t.Keys(Keys.G);
                 Assert.Equal(Color.FromArgb(0, 255, 0), t.Pad.Pen.Color);
+                // A swatch clicked while the magnifier is open closes it and colours the pen.
+                t.Keys(Keys.M);
+                Assert.True(t.Panel.IsMagnifierOn);
+                t.Click("lblBlue");
+                Assert.False(t.Panel.IsMagnifierOn);
+                Assert.Equal(Color.FromArgb(0, 0, 255), t.Pad.Pen.Color);
             });
         }
 

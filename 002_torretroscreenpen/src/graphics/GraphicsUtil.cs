@@ -61,6 +61,7 @@ namespace torretro.screenpen.graphics
             }
             finally
             {
+                objGraphics.Dispose();
                 Win32.ReleaseDC(IntPtr.Zero, winHandle);
             }
         }
@@ -114,7 +115,7 @@ namespace torretro.screenpen.graphics
                 int dlt = 0;
                 if (dx_left != 0 && dy_left != 0)
                 {
-                    dlt = (int)Math.Ceiling((double)(Math.Max(dx_left, dy_left) / Math.Min(dx_left, dy_left)));
+                    dlt = (int)Math.Ceiling((double)Math.Max(dx_left, dy_left) / Math.Min(dx_left, dy_left));
                 }
                 else
                 {
@@ -161,11 +162,11 @@ namespace torretro.screenpen.graphics
                     // nothing.
                     if (boardColor == Color.Black)
                     {
-                        objGraphics.FillRectangle(new SolidBrush(Color.Black), Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
+                        objGraphics.FillRectangle(Brushes.Black, Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
                     }
                     else if (boardColor == Color.White)
                     {
-                        objGraphics.FillRectangle(new SolidBrush(Color.White), Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
+                        objGraphics.FillRectangle(Brushes.White, Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
                     }
                     else if (boardColor == SystemColors.Control)
                     {
@@ -180,6 +181,7 @@ namespace torretro.screenpen.graphics
             }
             finally
             {
+                objGraphics.Dispose();
                 Win32.ReleaseDC(IntPtr.Zero, winHandle);
             }
         }

@@ -402,6 +402,7 @@ namespace torretro.screenpen.ui {
             else if (drwngPad.Pen.Size == PenSize.SIZE5) {                
                 png = GraphicsUtil.DrawOnBG(Properties.Resources.brush_07, bmp, lblThick5);
             }
+            bmp.Dispose();
             if (drwngPad.Board == DrawingPad.BoardType.BLACK) {
                 png = GraphicsUtil.DrawOnBG(Properties.Resources.ScreenPen_hover, png, lblBlackBrd);                                
             }
@@ -458,6 +459,8 @@ namespace torretro.screenpen.ui {
             g.FillRectangle(brush, rect);
             png = GraphicsUtil.DrawOnBG(bitImage, png, lblCurrentColor);
             g.Dispose();
+            brush.Dispose();
+            bitImage.Dispose();
             // Shows the composed image at the current position; createSkin(Bitmap) uses full
             // opacity.
             createSkin(png);
@@ -528,6 +531,7 @@ namespace torretro.screenpen.ui {
             if (!IsLaserOn) {
                System.Drawing.Icon ic = System.Drawing.Icon.FromHandle(Properties.Resources.laser.GetHicon());
                cursor.Cursor.ChangeCursor(drwngPad, ic);                
+               utils.Win32.DestroyIcon(ic.Handle);
                IsLaserOn = true;
             }
             else {
@@ -729,6 +733,9 @@ namespace torretro.screenpen.ui {
             }
             else {
                 ic = System.Drawing.Icon.FromHandle(Properties.Resources.penred.GetHicon());
+                // ChangeCursor copies the icon into the cursor, so the handles that GetHicon makes
+                // here are destroyed after the switch.
+                IntPtr redIcon = ic.Handle;
                 switch (clr) {
                     case "FFOOOO":
                         ic = System.Drawing.Icon.FromHandle(Properties.Resources.penred.GetHicon());
@@ -757,6 +764,10 @@ namespace torretro.screenpen.ui {
                     default:
                         cursor.Cursor.ChangeCursor(drwngPad, Properties.Resources.pen);
                         break;
+                }
+                utils.Win32.DestroyIcon(redIcon);
+                if (ic.Handle != redIcon) {
+                    utils.Win32.DestroyIcon(ic.Handle);
                 }
             }            
             // Because of this, the laser branch in lblLaser_Click sets its cursor with
@@ -930,13 +941,15 @@ namespace torretro.screenpen.ui {
             DialogResult res = op.ShowDialog();
             if (res == DialogResult.OK) {
                 drwngPad.disposeTextControl();
-                // GDI+ keeps the file open for as long as a Bitmap built from a path is alive.
-                Bitmap bmpLoadImg = new Bitmap(op.FileName);
+                // GDI+ keeps the file open for as long as a Bitmap built from a path is alive, so
+                // the bitmap is built from a copy of the file in memory.
+                Bitmap bmpLoadImg = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(op.FileName)));
                 // Full opacity so the loaded image covers the screen behind the pad.
                 drwngPad.Opacity = 1;
                 drwngPad.BackgroundImageLayout = ImageLayout.Stretch;
                 drwngPad.BackgroundImage = bmpLoadImg;
             }
+            op.Dispose();
             isDialogOpen = false;
             drwngPad.TopMost = true;
         }
@@ -1079,6 +1092,7 @@ namespace torretro.screenpen.ui {
             magniFier.Close();
             utils.Win32.LockWindowUpdate(IntPtr.Zero);
             IsMagnifierOn = false;        
+            isDialogOpen = false;
         }
         #endregion    
 

@@ -1274,6 +1274,7 @@ namespace torretro.screenpen.ui
             {
                 Icon ic = Icon.FromHandle(Properties.Resources.laser.GetHicon());
                 torretro.screenpen.cursor.Cursor.ChangeCursor(this, ic);
+                Win32.DestroyIcon(ic.Handle);
             }
             if (CtrlPanel.IsEraserOn)
             {
@@ -1480,6 +1481,7 @@ namespace torretro.screenpen.ui
             Win32.LockWindowUpdate(frmColor.Handle);
             frmColor.Dispose();
             this.isColorDialogOpen = false;
+            Win32.LockWindowUpdate(IntPtr.Zero);
             if (controlToChangeColor.Equals("Pen"))
             {
                 CtrlPanel.changeCursor(clr);

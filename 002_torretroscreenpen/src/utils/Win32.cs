@@ -26,7 +26,7 @@ namespace torretro.screenpen.utils
         public static IntPtr PostRunGDI(int x, int y, int radius)
         {
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
-            IntPtr PaintBrush = Win32.CreateSolidBrush(Color.Red.ToArgb());
+            IntPtr PaintBrush = Win32.CreateSolidBrush(ColorTranslator.ToWin32(Color.Red));
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
@@ -52,13 +52,13 @@ namespace torretro.screenpen.utils
         }
 
         /// <summary>
-        /// Same circle as the three-argument overload, except the brush comes from
-        /// Color.Transparent.
+        /// Same circle as the three-argument overload, except the brush is the hollow stock brush,
+        /// so only the outline is drawn.
         /// </summary>
         public static IntPtr PostRunGDI(int x, int y,int radius, bool gdiDrawing)
         {
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
-            IntPtr PaintBrush = Win32.CreateSolidBrush(Color.Transparent.ToArgb());
+            IntPtr PaintBrush = Win32.GetStockObject(Win32.NULL_BRUSH);
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
@@ -83,7 +83,8 @@ namespace torretro.screenpen.utils
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
             int ScrnObjType = UtilGDI.GetObjectType(pScreenDC);
             // img must be a Bitmap, or the cast throws InvalidCastException.
-            IntPtr PaintBrush = Win32.CreatePatternBrush(((Bitmap)img).GetHbitmap());
+            IntPtr hBitmap = ((Bitmap)img).GetHbitmap();
+            IntPtr PaintBrush = Win32.CreatePatternBrush(hBitmap);
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
@@ -96,6 +97,7 @@ namespace torretro.screenpen.utils
             Win32.SelectObject(pScreenDC, PaintOldBrush);
             Win32.RestoreDC(pScreenDC, iSaveDC);
             Win32.DeleteObject(PaintBrush);
+            Win32.DeleteObject(hBitmap);
 
             Win32.ReleaseDC(IntPtr.Zero, pScreenDC);
 
@@ -111,7 +113,8 @@ namespace torretro.screenpen.utils
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
             int ScrnObjType = UtilGDI.GetObjectType(pScreenDC);
             
-            IntPtr PaintBrush = Win32.CreatePatternBrush(((Bitmap)img).GetHbitmap());
+            IntPtr hBitmap = ((Bitmap)img).GetHbitmap();
+            IntPtr PaintBrush = Win32.CreatePatternBrush(hBitmap);
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
@@ -124,6 +127,7 @@ namespace torretro.screenpen.utils
             Win32.SelectObject(pScreenDC, PaintOldBrush);
             Win32.RestoreDC(pScreenDC, iSaveDC);
             Win32.DeleteObject(PaintBrush);
+            Win32.DeleteObject(hBitmap);
 
             Win32.ReleaseDC(IntPtr.Zero, pScreenDC);
 
@@ -140,7 +144,7 @@ namespace torretro.screenpen.utils
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
             int ScrnObjType = UtilGDI.GetObjectType(pScreenDC);
 
-            IntPtr PaintBrush = Win32.CreateSolidBrush(Color.Red.ToArgb());
+            IntPtr PaintBrush = Win32.CreateSolidBrush(ColorTranslator.ToWin32(Color.Red));
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
@@ -163,14 +167,14 @@ namespace torretro.screenpen.utils
         public static IntPtr PostRunGDI(int x,int y,int width,int height,bool gdiDrawing)
         {
             IntPtr pScreenDC = Win32.GetDC(IntPtr.Zero);
-            IntPtr PaintBrush = Win32.CreateSolidBrush(Color.Red.ToArgb());
+            IntPtr PaintBrush = Win32.CreateSolidBrush(ColorTranslator.ToWin32(Color.Red));
             // Backup status
             int iSaveDC = Win32.SaveDC(pScreenDC);
 
             IntPtr PaintOldBrush = Win32.SelectObject(pScreenDC, PaintBrush);
 
             // Do what we want to do
-            Win32.PatBlt(pScreenDC, x , y , x+width, y+height, UtilGDI.PATINVERT);
+            Win32.PatBlt(pScreenDC, x , y , width, height, UtilGDI.PATINVERT);
 
             // Restore status
             Win32.SelectObject(pScreenDC, PaintOldBrush);
@@ -257,6 +261,12 @@ namespace torretro.screenpen.utils
 
         [DllImport("gdi32.dll")]
         public static extern IntPtr CreateSolidBrush(int crColor);
+        /// <summary>
+        /// Stock objects belong to the system; DeleteObject leaves them alone.
+        /// </summary>
+        [DllImport("gdi32.dll")]
+        public static extern IntPtr GetStockObject(int fnObject);
+        public const int NULL_BRUSH = 5;
         [DllImport("gdi32.dll")]
         public static extern int SaveDC(IntPtr hdc);
         /// <summary>
@@ -296,6 +306,12 @@ Int32 dwRop
         /// </summary>
         [DllImport("user32.dll")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
+
+        /// <summary>
+        /// Frees an icon handle that Bitmap.GetHicon made.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
 
         [DllImport("gdi32.dll")]
         public static extern IntPtr CreateCompatibleDC(IntPtr hDC);
