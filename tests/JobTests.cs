@@ -175,7 +175,7 @@ namespace ScreenPen.Tests
                 Assert.Equal(1.0, t.Pad.Opacity, 2);
                 t.Keys(Keys.LControlKey, Keys.P);
                 Assert.Equal(Color.White, t.Pad.BackColor);
-                Assert.Equal(Color.White, ControlPanel.es.BackColor);
+                Assert.Equal(Color.White, ControlPanel.eraser.BackColor);
                 t.Keys(Keys.LControlKey, Keys.N);
                 Assert.Equal(DrawingPad.BoardType.NONE, t.Pad.Board);
                 Assert.Equal(0.01, t.Pad.Opacity, 2);
@@ -194,7 +194,7 @@ namespace ScreenPen.Tests
                 t.Keys(Keys.LControlKey, Keys.A);
                 Assert.True(t.Panel.IsEraserOn);
                 // The eraser fills 9 by 9 pixels one eraser width left of the pointer.
-                Point pointer = new Point(ink.X + ControlPanel.es.Width - 4, ink.Y - 4);
+                Point pointer = new Point(ink.X + ControlPanel.eraser.Width - 4, ink.Y - 4);
                 Cursor.Position = pointer;
                 t.Stroke(pointer, pointer);
                 Assert.False(Toolbar.Shows(Red, ink));

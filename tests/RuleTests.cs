@@ -138,11 +138,11 @@ namespace ScreenPen.Tests
                 Cursor.Position = new Point(5, 300);
                 t.Mouse(MouseButtons.None, 0, Cursor.Position);
                 t.Mouse(MouseButtons.Left, 1, Cursor.Position);
-                Assert.True(ControlPanel.es.Visible);
+                Assert.True(ControlPanel.eraser.Visible);
                 // Near the left edge the eraser stays on the screen.
-                Assert.Equal(new Point(Math.Abs(5 - ControlPanel.es.Width), 300), ControlPanel.es.Location);
+                Assert.Equal(new Point(Math.Abs(5 - ControlPanel.eraser.Width), 300), ControlPanel.eraser.Location);
                 t.Mouse(MouseButtons.Left, 1, Cursor.Position);
-                Assert.False(ControlPanel.es.Visible);
+                Assert.False(ControlPanel.eraser.Visible);
             });
         }
 

@@ -47,10 +47,10 @@ namespace ScreenPen.Tests
                 {
                     // The display's answers to the test's changes reach the windows before they go.
                     Pump(50);
-                    ControlPanel.es.Owner = null;
+                    ControlPanel.eraser.Owner = null;
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (form != ControlPanel.es)
+                        if (form != ControlPanel.eraser)
                         {
                             form.Dispose();
                         }

@@ -22,7 +22,7 @@ namespace torretro.screenpen.graphics
         public delegate void DrawOnSurfaceDlgt(Point startPoint, Point endPoint, Color penColor, PenSize penSize, bool drawTranpColor);
 
 
-        public delegate void EraseOnSurfaceDlgt(Point startPoint, Point endPoint, Eraser es, Color boardColor);
+        public delegate void EraseOnSurfaceDlgt(Point startPoint, Point endPoint, Eraser eraser, Color boardColor);
 
         public string dummy = "";
 
@@ -145,7 +145,7 @@ namespace torretro.screenpen.graphics
         }
 
 
-        public void EraseOnSurface(Point startPoint, Point endPoint, Eraser es, Color boardColor)
+        public void EraseOnSurface(Point startPoint, Point endPoint, Eraser eraser, Color boardColor)
         {
             IntPtr winHandle = Win32.GetDC(IntPtr.Zero);
             Graphics objGraphics = Graphics.FromHdc(winHandle);
@@ -162,20 +162,20 @@ namespace torretro.screenpen.graphics
                     // nothing.
                     if (boardColor == Color.Black)
                     {
-                        objGraphics.FillRectangle(Brushes.Black, Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
+                        objGraphics.FillRectangle(Brushes.Black, Cursor.Position.X - eraser.Width, Cursor.Position.Y, 9, 9);
                     }
                     else if (boardColor == Color.White)
                     {
-                        objGraphics.FillRectangle(Brushes.White, Cursor.Position.X - es.Width, Cursor.Position.Y, 9, 9);
+                        objGraphics.FillRectangle(Brushes.White, Cursor.Position.X - eraser.Width, Cursor.Position.Y, 9, 9);
                     }
                     else if (boardColor == SystemColors.Control)
                     {
                         Point actCursorLocation = Cursor.Position;
                         // Abs keeps the eraser on screen near the left edge. With cursor X = 5 and
-                        // es.Width = 20, X becomes 15.
-                        Point newCursorLocation = new Point(Math.Abs(actCursorLocation.X - es.Width), Math.Abs(Cursor.Position.Y));
+                        // eraser.Width = 20, X becomes 15.
+                        Point newCursorLocation = new Point(Math.Abs(actCursorLocation.X - eraser.Width), Math.Abs(Cursor.Position.Y));
 
-                        es.Location = newCursorLocation;
+                        eraser.Location = newCursorLocation;
                     }
                 }
             }

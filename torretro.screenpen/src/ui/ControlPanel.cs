@@ -76,7 +76,7 @@ namespace torretro.screenpen.ui {
         /// <summary>
         /// Static, so every ControlPanel shares one eraser.
         /// </summary>
-        public static Eraser es = new Eraser();
+        public static Eraser eraser = new Eraser();
         public bool UINonUI = true;
         /// <summary>
         /// True while the full toolbar is shown, false while only the collapsed handle is shown.
@@ -86,7 +86,7 @@ namespace torretro.screenpen.ui {
 
         #region Data members
 
-        private Magnifier magniFier;
+        private Magnifier magnifier;
         private bool _isLaserOn = false;
         private bool _isTextOn = false;
         private bool _isMinimized = false;
@@ -135,7 +135,7 @@ namespace torretro.screenpen.ui {
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public void magniFier_Disposed(object sender, EventArgs e) {
+        public void magnifier_Disposed(object sender, EventArgs e) {
             IsMagnifierOn = false;
             if (IsLaserOn) {
                 IsLaserOn = false;
@@ -234,21 +234,21 @@ namespace torretro.screenpen.ui {
                 }
                 // Toggles the magnifier. A closed form is disposed, so IsDisposed also counts as
                 // "no magnifier".
-                if (magniFier == null || magniFier.IsDisposed) {
+                if (magnifier == null || magnifier.IsDisposed) {
                     IsMagnifierOn = true;
                     isDialogOpen = true;
-                    magniFier = new Magnifier();
+                    magnifier = new Magnifier();
                     // Sets the cursor directly rather than through changeCursor, which would also
                     // clear the laser flag.
                     cursor.Cursor.ChangeCursor(drwngPad, Properties.Resources.Magnifier);
-                    drwngPad.AddOwnedForm(magniFier);
+                    drwngPad.AddOwnedForm(magnifier);
                     // Clears the magnifier flags and redraws whenever the magnifier closes,
                     // including when it is closed from inside itself.
-                    magniFier.Disposed += magniFier_Disposed;
+                    magnifier.Disposed += magnifier_Disposed;
                     // Window painting is locked only around Show and is released with IntPtr.Zero;
                     // Win32 lets only one window be locked at a time.
-                    utils.Win32.LockWindowUpdate(magniFier.Handle);
-                    magniFier.Show();
+                    utils.Win32.LockWindowUpdate(magnifier.Handle);
+                    magnifier.Show();
                     utils.Win32.LockWindowUpdate(IntPtr.Zero);
                 }
                 else {
@@ -493,7 +493,7 @@ namespace torretro.screenpen.ui {
             }
             if (!IsEraserOn) {
                 IsEraserOn = true;                
-                es.Owner = drwngPad;             
+                eraser.Owner = drwngPad;             
                 cursor.Cursor.ChangeCursor(drwngPad, Properties.Resources.eraser16);                                                
                 drwngPad.isHorizontal = false;
                 drwngPad.isVertical = false;
@@ -1083,13 +1083,13 @@ namespace torretro.screenpen.ui {
             }
         }
         /// <summary>
-        /// magniFier must be non-null, so callers check IsMagnifierOn first. Closing a form shown
-        /// with Show disposes it, which runs magniFier_Disposed and redraws the toolbar before this
+        /// magnifier must be non-null, so callers check IsMagnifierOn first. Closing a form shown
+        /// with Show disposes it, which runs magnifier_Disposed and redraws the toolbar before this
         /// method returns.
         /// </summary>
         public void CallCloseMagnifier() {
-            utils.Win32.LockWindowUpdate(magniFier.Handle);
-            magniFier.Close();
+            utils.Win32.LockWindowUpdate(magnifier.Handle);
+            magnifier.Close();
             utils.Win32.LockWindowUpdate(IntPtr.Zero);
             IsMagnifierOn = false;        
             isDialogOpen = false;

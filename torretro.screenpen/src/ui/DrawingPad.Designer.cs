@@ -479,7 +479,7 @@ namespace torretro.screenpen.ui
             this.ShowInTaskbar = false;
             this.TopMost = true;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.DrawingPad_Load);
             this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pad_MouseUp);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.MyKeyPress);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.MyKeyUp);

@@ -89,7 +89,7 @@ namespace torretro.screenpen.ui
         private int penDiff;
         private int penS;
         private int halfCurW = 0;
-        private Magnifier magniFier;
+        private Magnifier magnifier;
         private bool isctrlUp = false;
         private int ctrlUp = 0;
         private GraphicsUtil.EraseOnSurfaceDlgt dlgErsOnScrn;
@@ -166,7 +166,7 @@ namespace torretro.screenpen.ui
             get { return _OSVER; }
             set { _OSVER = value; }
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void DrawingPad_Load(object sender, EventArgs e)
         {
             this.TopMost = true;
             graphicsToolStripMenuItem.Checked = CtrlPanel.UINonUI;
@@ -278,8 +278,8 @@ namespace torretro.screenpen.ui
                     // colour.
                     if (CtrlPanel.IsEraserOn)
                     {
-                        ControlPanel.es.Visible = isMouseDown;      
-                        dlgErsOnScrn(lastPos, currentPos, ControlPanel.es, this.BackColor);
+                        ControlPanel.eraser.Visible = isMouseDown;      
+                        dlgErsOnScrn(lastPos, currentPos, ControlPanel.eraser, this.BackColor);
                     }
                 }
                 else
@@ -644,7 +644,7 @@ namespace torretro.screenpen.ui
                 // state after each stroke.
                 if (CtrlPanel.IsEraserOn && osVer == "Windows XP")
                 {
-                    ControlPanel.es.TopMost = false;
+                    ControlPanel.eraser.TopMost = false;
                 }
                 // The pad is brought back on top unless a dialog or the quick help would be
                 // covered by it.
@@ -653,7 +653,7 @@ namespace torretro.screenpen.ui
                     this.TopMost = true;
                 }
             }
-            ControlPanel.es.Hide();
+            ControlPanel.eraser.Hide();
         }
         private void DrawingPad_MouseMove(object sender, MouseEventArgs e)
         {
@@ -691,7 +691,7 @@ namespace torretro.screenpen.ui
                 case BoardType.NONE: this.BackColor = SystemColors.Control; this.Opacity = 0.01;
                     break;
             }
-            ControlPanel.es.BackColor = this.BackColor;
+            ControlPanel.eraser.BackColor = this.BackColor;
         }
         public void blackToolStripMenuItem1_Click(object sender, EventArgs e)
         {
