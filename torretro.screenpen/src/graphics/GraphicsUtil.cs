@@ -72,8 +72,7 @@ namespace torretro.screenpen.graphics
         /// </summary>
         public static Bitmap GetScreenShot(Point srcPt, Point destPt, int width, int height, Size size)
         {
-            Bitmap memoryImage = null;
-            memoryImage = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            Bitmap memoryImage = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
             Graphics memoryGraphics = Graphics.FromImage(memoryImage);
             IntPtr dc1 = memoryGraphics.GetHdc();
@@ -87,8 +86,6 @@ namespace torretro.screenpen.graphics
             // The HDC must be released before Dispose, because GDI+ calls on a Graphics fail while
             // its HDC is held.
             memoryGraphics.ReleaseHdc();
-            dc1 = System.IntPtr.Zero;
-            desktopHwnd = System.IntPtr.Zero;
 
             memoryGraphics.Dispose();
             return memoryImage;
@@ -101,16 +98,15 @@ namespace torretro.screenpen.graphics
         /// </summary>
         public static Bitmap DrawOnBG(Bitmap imgToDraw, Bitmap bgImg, Control ctrl)
         {
-            Bitmap pictureChunk = null;
-            pictureChunk = new Bitmap(bgImg.Width, bgImg.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            Bitmap pictureChunk = new Bitmap(bgImg.Width, bgImg.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             Graphics memoryGraphics = Graphics.FromImage(pictureChunk);
             memoryGraphics.DrawImage(bgImg, 0, 0);
 
             if (imgToDraw != null)
             {
-                int dx_left = (int)Math.Ceiling(Math.Abs(imgToDraw.Width - ctrl.Width) / (double)2);
-                int dy_left = (int)Math.Ceiling(Math.Abs(imgToDraw.Height - ctrl.Height) / (double)2);
+                int dx_left = (int)Math.Ceiling(Math.Abs(imgToDraw.Width - ctrl.Width) / 2.0);
+                int dy_left = (int)Math.Ceiling(Math.Abs(imgToDraw.Height - ctrl.Height) / 2.0);
 
                 int dlt = 0;
                 if (dx_left != 0 && dy_left != 0)

@@ -284,8 +284,7 @@ namespace torretro.screenpen.ui {
             }
             Label l = (Label)sender;            
             string tag = l.Tag.ToString();
-            string[] rgb;
-            rgb = tag.Split(',');
+            string[] rgb = tag.Split(',');
             drwngPad.TopMost = true;
             // While a text box or palette is active, the chosen colour goes to the text box
             // background and the pen is left unchanged.
@@ -667,8 +666,7 @@ namespace torretro.screenpen.ui {
             changeCursor(drwngPad.clr);            
         }
         private Bitmap SaveImage() {
-                Bitmap shot = utils.Desktop.GetScreenShot();
-                return shot;                        
+            return utils.Desktop.GetScreenShot();
         }
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e) {
             drwngPad.presentationModeToolStripMenuItem_Click(sender, e);

@@ -144,10 +144,7 @@ namespace torretro.screenpen.ui
             penDiff = (int)Pen.Size / 2;
             penS = (int)Pen.Size;
             halfCurW = this.Cursor.Size.Width / 2;
-            Point pos = Control.MousePosition;
-            int x = pos.X;
-            int y = Control.MousePosition.Y;
-            lastPos = new Point(x, y);
+            lastPos = Control.MousePosition;
             // osVer is compared to the exact text "Windows XP" to pick the older redraw path.
             osVer = CommonUtil.getOSInfo();
         }
@@ -171,7 +168,7 @@ namespace torretro.screenpen.ui
             this.TopMost = true;
             graphicsToolStripMenuItem.Checked = CtrlPanel.UINonUI;
             colorToolStripMenuItem.DropDown.Opacity = 0.99;
-            lineSizeToolStripMenuItem.DropDown.Opacity = 0.99; ;
+            lineSizeToolStripMenuItem.DropDown.Opacity = 0.99;
             boardToolStripMenuItem.DropDown.Opacity = 0.99;
         }
         private void pad_MouseMove(object sender, MouseEventArgs e)
@@ -319,7 +316,7 @@ namespace torretro.screenpen.ui
                     // away from by task switching.
                     if (e.KeyData == Keys.Tab)
                     {
-                        e.SuppressKeyPress = true; ;
+                        e.SuppressKeyPress = true;
                     }
                     else if (isCtrlDown)
                     {
@@ -799,13 +796,11 @@ namespace torretro.screenpen.ui
         /// </summary>
         public void presentationModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            XMLUtils myObj = new XMLUtils();
+            XMLUtils xmlUtils = new XMLUtils();
             System.Xml.XmlDocument xmltempDoc = new System.Xml.XmlDocument();
-            Boolean ischkRead = true;
             xmltempDoc.Load(PenSettings.ROOTPATH);
-            PenSettings.IsUIEnable = myObj.getNodeValue(xmltempDoc, "graphics");
-            ischkRead = ((PenSettings.IsUIEnable == "Yes") ? true : false);
-            if (ischkRead)
+            PenSettings.IsUIEnable = xmlUtils.getNodeValue(xmltempDoc, "graphics");
+            if (PenSettings.IsUIEnable == "Yes")
             {
                 // In UI mode the board is cleared and the panel is restored with IsMinimized set
                 // to true before minMax. The Ctrl latch is dropped so Ctrl+Q does not repeat.
@@ -1498,7 +1493,7 @@ namespace torretro.screenpen.ui
             Color temp = frmColor.Controls[0].Controls["lblColor"].BackColor;
             // The chosen colour is rebuilt from R, G and B only, which makes the note colour fully
             // opaque.
-            Color tempColor = Color.FromArgb(Convert.ToInt32(temp.R), Convert.ToInt32(temp.G), Convert.ToInt32(temp.B));
+            Color tempColor = Color.FromArgb(temp.R, temp.G, temp.B);
             Win32.LockWindowUpdate(frmColor.Handle);
             frmColor.Dispose();
             this.isColorDialogOpen = false;
