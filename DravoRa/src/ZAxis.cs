@@ -1,8 +1,3 @@
-using System.Windows.Forms;
-using System.ComponentModel.Design;
-using System.Drawing.Design;
-using System.CodeDom.Compiler;
-
 namespace DravoRa
 {
     /// <summary>
